@@ -36,6 +36,9 @@ public class bTouchButtonNGUI : MonoBehaviour
 		if(ButtonColor)
 		AnimationColor();
 	
+		if(SimulateTouch)
+		InputMouse();
+		else
 		InputTouch();
 	}	
 	
