@@ -11,23 +11,28 @@ static class Play
 {
 	public static StringWriter Out;
 
-	public static void Menu()
+	public static void Start()
 	{
 		Out = new StringWriter();
 		Console.SetOut(Out);
 		Session.Start();
+	}
+
+	public static void Menu()
+	{
+		Start();
 		Session.Run("wait 2.5");
 	}
 
 	/// <summary>
 	/// A match from the menu; the seed picks its look.
 	/// </summary>
-	public static RGame Game(string side, int seed, string mode = "play")
+	public static RGame Game(string side, int seed, params string[] taps)
 	{
 		Menu();
 		Session.Run("tap " + side);
 		UnityEngine.Random.seed = seed;
-		Session.Run("tap " + mode);
+		foreach (string key in taps.Length == 0 ? new[] { "play" } : taps) Session.Run("tap " + key);
 		Session.Run("wait 1.5");
 		return Host.Find("game").GetComponent<RGame>();
 	}
