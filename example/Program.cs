@@ -1,8 +1,7 @@
 // The host's part: loads Splash, steps frames of 1/60 s and reads typed commands, one a line, printing
-// the scene, the score and the time scale after each.
+// the scene, the score and the time scale after each. Contacts take effect at the next physics step.
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 
 public static class Session
@@ -46,7 +45,7 @@ public static class Session
 			if (w[0] == "touch") Host.Touch(a, b);
 			else if (w[0] == "part") Host.Part(a, b);
 			else Host.Hit(a, b);
-			Frames(Frame);
+			Frames(2 * Frame);
 		}
 		else
 			return "can't read: " + line;

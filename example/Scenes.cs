@@ -80,7 +80,7 @@ public static class Scenes
 	static void Game()
 	{
 		RGame g = Add<RGame>("game");
-		g.startTime = 1;
+		g.startTime = 0.5f;
 		g.colorsGround = Colors(4);
 		g.skycolors = Colors(3);
 		g.ushanka = new Material { name = "ushanka" };

@@ -102,11 +102,12 @@ public class RGame : MonoBehaviour {
 				}
 
 				if (!halflifemode) {
-						// Independent of the look: 2 shows the pivo material, 1 turns on
-						// paintmode, each 1 in 4.
+						// Independent of the look: 2 shows the pivo material and turns on
+						// buhoymode, 1 turns on paintmode, each 1 in 4.
 						int  a = Random.Range (0, 4);
 						if (a == 2) {
 								pivo.color = new Color (1f, 1f, 1f, 1f);
+								buhoymode = true;
 						} else {
 								pivo.color = new Color (1f, 1f, 1f, 0f);
 						}

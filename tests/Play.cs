@@ -33,7 +33,7 @@ static class Play
 		Session.Run("tap " + side);
 		UnityEngine.Random.seed = seed;
 		foreach (string key in taps.Length == 0 ? new[] { "play" } : taps) Session.Run("tap " + key);
-		Session.Run("wait 1.5");
+		Session.Run("wait 1.2");
 		return Host.Find("game").GetComponent<RGame>();
 	}
 
