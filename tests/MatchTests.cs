@@ -43,7 +43,7 @@ public class MatchTests
 		Play.Frame(TouchPhase.Began, button);
 		Play.Frame(TouchPhase.Stationary, button);
 		Play.Frame(TouchPhase.Stationary, button);
-		Assert.Equal((p.footDown, p.maxLimit), (p.jointe.motor.targetVelocity, p.jointe.limits.max));
+		Assert.Equal((p.footDown, p.maxLimit, false), (p.jointe.motor.targetVelocity, p.jointe.limits.max, Physics.GetIgnoreLayerCollision(8, 13)));
 		Assert.True(AudioManager.audioSources[0].isPlaying);
 		for (int i = 0; i < 6; i++) Play.Frame(TouchPhase.Stationary, button);
 		Assert.True(p.rigidbody.velocity.y > 0);
@@ -55,7 +55,7 @@ public class MatchTests
 		Assert.Equal(lift, p.rigidbody.velocity.y);
 		Play.Frame(TouchPhase.Ended, button);
 		Play.Frame(null);
-		Assert.Equal(p.footUp, p.jointe.motor.targetVelocity);
+		Assert.Equal((p.footUp, true), (p.jointe.motor.targetVelocity, Physics.GetIgnoreLayerCollision(8, 13)));
 		Session.Run("hold blu 0.2");
 		Assert.True(p.rigidbody.velocity.y > lift);
 	}
