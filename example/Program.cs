@@ -28,12 +28,12 @@ public static class Session
 			return "can't read: " + line;
 		if (w[0] == "wait" && timed)
 			Frames(seconds);
-		else if ((w[0] == "tap" && w.Length == 2 || w[0] == "hold" && timed))
+		else if (w[0] == "tap" && w.Length == 2 || w[0] == "hold" && timed)
 		{
 			GameObject button = Host.Find(w[1]);
 			if (button == null || button.GetComponent<bTouchButtonNGUI>() == null) return "no button " + w[1];
 			Finger(button, TouchPhase.Began);
-			for (float t = 0; t < Math.Max(seconds, Frame) - Frame / 2; t += Frame) Finger(button, TouchPhase.Stationary);
+			for (int i = Math.Max(1, (int)Math.Round(seconds / Frame)); i > 0; i--) Finger(button, TouchPhase.Stationary);
 			Finger(button, TouchPhase.Ended);
 			Input.touches = new Touch[0];
 			Frames(Frame);
