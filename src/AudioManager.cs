@@ -17,6 +17,12 @@ public class AudioManager : MonoBehaviour {
 
 	
 	public void Start(){
+		// A manager already kept from an earlier load stays the only one.
+		if (instance != null && instance != this) {
+			Destroy(gameObject);
+			return;
+		}
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 		// Source roles: 0 jump, 1 ball, 2 woosh, 3 looping music, 4 whistle. The clip indices
 		// don't follow the source order.
@@ -44,7 +50,7 @@ public class AudioManager : MonoBehaviour {
 
 
 	public static float getLenght(int soundId){
-		return audioSources[3].audio.clip.length;
+		return audioSources[soundId].clip.length;
 	}
 	public static void PlayWhistleSound()
 	{

@@ -12,6 +12,7 @@ public class CameraFollow : MonoBehaviour {
 	
 	
 	public bool ok;
+	bool menuQueued;
 	
 	void Start () {
 
@@ -26,11 +27,12 @@ public class CameraFollow : MonoBehaviour {
 
 		// Until the ball transform exists, fetch it and skip this frame.
 		if(b == null){b = ball.transform; return;}
-		// ok zooms toward 1.1. After 0.05 s it loads Menu and restores time scale 1 and the 0.02
-		// fixed step.
+		// ok zooms toward 1.1. 0.05 s after the first such frame it loads Menu, once, and restores
+		// time scale 1 and the 0.02 fixed step.
 		if(ok == true)
 		{
 			c.orthographicSize = Mathf.Lerp(c.orthographicSize, 1.1f, 10 * Time.fixedDeltaTime);
+			if(menuQueued == false)
 			vp_Timer.In(0.05f, delegate 
 				{ 	
 				Application.LoadLevel("Menu");
@@ -38,6 +40,7 @@ public class CameraFollow : MonoBehaviour {
 				Time.fixedDeltaTime = Time.timeScale * 0.02f; 
 					
 				});
+			menuQueued = true;
 				t.position = Vector3.Lerp(t.position, new Vector3(b.position.x,10,0), 10 * Time.deltaTime);
 		}
 

@@ -188,10 +188,12 @@ public class MatchTests
 		PlayerPrefs.SetInt("RedNum", 2);
 		Session.Run("wait 0.1");
 		float size = Play.Get<Camera>("maincamera").orthographicSize;
+		int menus = Play.Out.ToString().Split("Loaded scene Menu").Length;
 		Session.Run("tap buttonmenu");
 		Assert.False(Active("panel") || Active("panel1"));
 		Assert.True(Play.Get<Camera>("maincamera").orthographicSize < size - 0.02f);
 		Assert.Equal("Menu 0:0 x0.1", Session.Run("wait 1"));
+		Assert.Equal(menus + 1, Play.Out.ToString().Split("Loaded scene Menu").Length);
 	}
 
 	[Fact]

@@ -19,6 +19,10 @@ public class MenuTests
 		Assert.Equal("Splash", Application.loadedLevelName);
 		Session.Run("wait 0.2");
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Same(Play.Get<AudioManager>("AudioManager"), AudioManager.Instance);
+		Application.LoadLevel("Splash");
+		Session.Run("wait 0.1");
+		Assert.Same(music, AudioManager.audioSources[3]);
 	}
 
 	[Fact]
