@@ -18,9 +18,13 @@ public class EasyFader : MonoBehaviour {
 
 	static Texture2D fadeOutTexture;
 
+	static Texture2D whiteTexture;
+
 	static string Message;
 
 	static GameObject Target;
+
+	static int fadeFrame = -1;
 
 	/// <summary>
 	/// Adds a host object for OnGUI that uses whatever static state is current. No fade is set up.
@@ -68,8 +72,11 @@ public class EasyFader : MonoBehaviour {
 			
 		
 		// Alpha moves by fadeSpeed per second in the direction of fadeDir. At speed 0.3 a full
-		// fade takes about 3.3 s.
+		// fade takes about 3.3 s. OnGUI runs for several events a frame and on every fader, so
+		// alpha moves on the first call of each frame only.
+		if (fadeFrame != Time.frameCount)
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		fadeFrame = Time.frameCount;
 		alpha = Mathf.Clamp01 (alpha);
 
 		
@@ -182,16 +189,20 @@ public class EasyFader : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// White texture that GUI.color tints to fadeColor at the current alpha.
+	/// White texture that GUI.color tints to fadeColor at the current alpha, made once and shared.
 	/// </summary>
 	static Texture2D CreateTexture ()
 	{
+		if (whiteTexture != null) {
+			return whiteTexture;
+		}
 		Texture2D texture = new Texture2D (1, 1);
 		texture.SetPixel (0, 0, Color.white);
 		texture.SetPixel (1, 0, Color.white);
 		texture.SetPixel (0, 1, Color.white);
 		texture.SetPixel (1, 1, Color.white);
 		texture.Apply ();
+		whiteTexture = texture;
 		return texture;
 	}
 

@@ -40,6 +40,7 @@ public class RPlayer : MonoBehaviour
 		if(game.halflifemode==false){fomkaweapon.SetActive(false);}
 		JointLimits limits = jointe.limits;
 		limits.max = -1;
+		jointe.limits = limits;
 		rigidbody.centerOfMass = com.transform.localPosition;
 
 

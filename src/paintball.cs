@@ -8,8 +8,8 @@ public class paintball : MonoBehaviour {
 		Quaternion rot = Quaternion.identity;
 		// Spawns at this object's x and y with z fixed at 0.1.
 		GameObject instance = Instantiate(bullet1, new Vector3(transform.position.x, transform.position.y,0.1f), Quaternion.identity) as GameObject;
-		SpriteRenderer sr =bullet1.GetComponent<SpriteRenderer>();
-		bullet bt =bullet1.GetComponent<bullet>();
+		SpriteRenderer sr =instance.GetComponent<SpriteRenderer>();
+		bullet bt =instance.GetComponent<bullet>();
 		int rndnm =bt.colors.Length;
 		// Integer Random.Range excludes the upper bound, so colors must be non-empty.
 		bt.currentcolor =bt.colors[Random.Range(0, rndnm)];
