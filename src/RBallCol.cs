@@ -4,7 +4,6 @@ using UnityEngine;
 /// Picks the ball variant for the match and plays hit sounds.
 /// </summary>
 public class RBallCol : MonoBehaviour {
-	private int magnitude;
 	public Sprite[] balls;
 	public SpriteRenderer ball;
 	public CapsuleCollider capsule;
@@ -52,7 +51,6 @@ public class RBallCol : MonoBehaviour {
 	}
 
 	void OnCollisionEnter(Collision col) {
-		magnitude =(int) rigidbody.velocity.sqrMagnitude;
 		// Exact compare against the slow-motion value mutes hits during goal and menu slowdowns.
 		if (Time.timeScale != .1f) {
 			AudioManager.PlayBallSound (rigidbody.velocity.sqrMagnitude);

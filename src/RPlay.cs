@@ -26,10 +26,7 @@ public class RPlay : MonoBehaviour {
 		public bool info;
 		// Use this for initialization
 		void Start () {
-				// Result is unused.
-				bool nol = bTouch.GetTouchDown ("bla");
-
-  int now=	PlayerPrefs.GetInt ("redorblu");
+				bTouch.GetTouchDown ("bla");
 
 
 			Social.ReportProgress("YOUR_ACHIEVEMENT_ID_FIRST_LAUNCH",100.000f,(bool success) => { return;});

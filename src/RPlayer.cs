@@ -11,8 +11,6 @@ public class RPlayer : MonoBehaviour
 	public CapsuleCollider coll;
 	public string key;
 	public bool Grounded;
-	float ainum;
-	float randomv;
 	public float visota;
 	public GameObject com;
 	public float maxLimit;

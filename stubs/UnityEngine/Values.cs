@@ -37,16 +37,8 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles
 		{
-			get
-			{
-				float sx = Mathf.Clamp(2 * (w * x - y * z), -1, 1);
-				return new Vector3(Degrees(Math.Asin(sx)), Degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
-					Degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
-			}
 			set { this = Half(value.y, 0, 1, 0) * Half(value.x, 1, 0, 0) * Half(value.z, 0, 0, 1); }
 		}
-
-		static float Degrees(double radians) { return (float)((radians * 180 / Math.PI + 360) % 360); }
 
 		static Quaternion Half(float degrees, float ax, float ay, float az)
 		{
